@@ -14,10 +14,10 @@ namespace Roman_Rhapsody
     {
 
         /// <summary>
-        /// Keys are TreeNode.FullPath strings, so two lists with the same title under the same
-        /// source collide and Add throws; renaming must re-key the entry.
+        /// Keys are the list nodes themselves, so lists of one title under one source stay apart
+        /// and a rename keeps its entry.
         /// </summary>
-        private Dictionary<string, RTaskList> index2tasklist = new Dictionary<string, RTaskList>();
+        private Dictionary<TreeNode, RTaskList> index2tasklist = new Dictionary<TreeNode, RTaskList>();
         /// <summary>
         /// Maps only source nodes; getNodeSource and getSourceNode walk up parents until they hit a
         /// key here.
@@ -78,16 +78,12 @@ namespace Roman_Rhapsody
                     newTaskList = new TreeNode(list.Title);
                     newDataSourceNode.Nodes.Add(newTaskList);
 
-                    // FullPath is taken after the node is added, so it includes the root and
-                    // source names, e.g. "Sources\src\Title".
-                    index2tasklist.Add(newTaskList.FullPath, list);
+                    index2tasklist.Add(newTaskList, list);
                 }
             }
 
             rootNode.ExpandAll();
 
-            // The array is replaced only after the tree is filled, so a duplicate-path exception
-            // above leaves sources unchanged.
             sources = lsources.ToArray();
         }
 
@@ -129,7 +125,7 @@ namespace Roman_Rhapsody
 
                     n.Nodes.Add(tasklist);
 
-                    index2tasklist.Add(tasklist.FullPath, list);
+                    index2tasklist.Add(tasklist, list);
                 }
             }
         }
@@ -146,14 +142,14 @@ namespace Roman_Rhapsody
         
 
         /// <summary>
-        /// Double-clicking a source or root node has no FullPath entry, so the indexer throws and
-        /// the error is only written to the console.
+        /// Double-clicking a source or root node has no entry, so the indexer throws and the error
+        /// is only written to the console.
         /// </summary>
         private void treeView1_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             try
             {
-                mainForm.OpenDocument(getNodeSource(e.Node), index2tasklist[e.Node.FullPath]);
+                mainForm.OpenDocument(getNodeSource(e.Node), index2tasklist[e.Node]);
             }
             catch (Exception ex)
             {
@@ -165,15 +161,13 @@ namespace Roman_Rhapsody
         {
             try
             {
-                // The source gets the new list before the node exists; if a node with this name
-                // already sits under the source, Add below throws after the list was created.
                 RTaskList list = getNodeSource(dataTree.SelectedNode).AddNewTaskList("untitled list", 0);
 
                 TreeNode n = new TreeNode("untitled list");
 
                 getSourceNode(dataTree.SelectedNode).Nodes.Add(n);
 
-                index2tasklist.Add(n.FullPath, list);
+                index2tasklist.Add(n, list);
 
                 dataTree.Invalidate();
             }
@@ -214,16 +208,11 @@ namespace Roman_Rhapsody
             // selection.
             TreeNode n = dataTree.SelectedNode;
 
-            RTaskList list = index2tasklist[n.FullPath];
+            RTaskList list = index2tasklist[n];
 
             getNodeSource(n).ModifyTaskList(list, e.Label, null, 100);
 
-            
-            // The key must be removed before the text changes, because FullPath changes with the
-            // text.
-            index2tasklist.Remove(n.FullPath);
             n.Text = e.Label;
-            index2tasklist.Add(n.FullPath, list);
             
 
         }
@@ -236,7 +225,7 @@ namespace Roman_Rhapsody
                 if (result == DialogResult.No) return;
 
                 // Removing a source or root node fails at the index lookup and nothing is deleted.
-                getNodeSource(dataTree.SelectedNode).RemoveList(index2tasklist[dataTree.SelectedNode.FullPath.ToString()]);
+                getNodeSource(dataTree.SelectedNode).RemoveList(index2tasklist[dataTree.SelectedNode]);
 
                 dataTree.SelectedNode.Remove();
                 dataTree.Invalidate();

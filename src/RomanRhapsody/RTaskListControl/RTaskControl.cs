@@ -183,6 +183,9 @@ namespace RomanRhapsody.RTaskListControl
           RTaskListControl taskListControl)
         {
             InitializeComponent();
+            // The source comes first: setting Rank raises ValueChanged, which stores the rank.
+            task = _task;
+            source = _source;
             Title = _task.Title;
             Rank = (short)_task.Rank;
             Tags = _task.Tags;
@@ -225,8 +228,6 @@ namespace RomanRhapsody.RTaskListControl
             tagsLabel.ForeColor = SystemColors.WindowText;
             rankEdit.BackColor = SystemColors.Control;
             rankEdit.ForeColor = SystemColors.WindowText;
-            task = _task;
-            source = _source;
         }
 
         /// <summary>
