@@ -89,5 +89,19 @@ namespace Roman_Rhapsody.Tests
                 Assert.Equal(new[] { "Home Document", "Work Float" },
                     Helpers.Field<List<RMetaContainer>>(form, "openContainers").Select(window => window.Text + " " + window.DockState));
         }
+
+        [Fact]
+        public void AWindowWhoseListWasRemovedDoesNotStopTheStart()
+        {
+            using (RRMainForm form = Helpers.Start())
+            {
+                Open(form, 2);
+                form.Close();
+            }
+            RMssqlceOrgSource source = Helpers.Source(db);
+            source.RemoveList(source.Lists[2]);
+            using (RRMainForm form = Helpers.Start())
+                Assert.Empty(Helpers.Field<List<RMetaContainer>>(form, "openContainers"));
+        }
     }
 }
