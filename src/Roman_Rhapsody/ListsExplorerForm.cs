@@ -208,6 +208,13 @@ namespace Roman_Rhapsody
             // selection.
             TreeNode n = dataTree.SelectedNode;
 
+            // Sources and the root have no list to rename, so their new label is undone.
+            if (!index2tasklist.ContainsKey(n))
+            {
+                e.CancelEdit = true;
+                return;
+            }
+
             RTaskList list = index2tasklist[n];
 
             getNodeSource(n).ModifyTaskList(list, e.Label, null, 100);
@@ -227,6 +234,7 @@ namespace Roman_Rhapsody
                 // Removing a source or root node fails at the index lookup and nothing is deleted.
                 getNodeSource(dataTree.SelectedNode).RemoveList(index2tasklist[dataTree.SelectedNode]);
 
+                index2tasklist.Remove(dataTree.SelectedNode);
                 dataTree.SelectedNode.Remove();
                 dataTree.Invalidate();
             }

@@ -54,11 +54,11 @@ namespace Roman_Rhapsody.Tests
                 Helpers.Call(tags, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
                 tags.Text = "shop, food";
                 Helpers.Call(tags, "OnLeave", EventArgs.Empty);
-                row.Rank = 7;
+                row.Rank = 100;
                 row.Tags = "set in code";
             }
             RTask task = Helpers.Source(db).Lists[0].Tasks[0];
-            Assert.Equal("Buy oat milk|shop, food|7", task.Title + "|" + task.Tags + "|" + task.Rank);
+            Assert.Equal("Buy oat milk|shop, food|100", task.Title + "|" + task.Tags + "|" + task.Rank);
         }
 
         [Fact]

@@ -49,7 +49,7 @@ namespace Roman_Rhapsody.Tests
         }
 
         [Fact]
-        public void RenamingStoresTheTitleAlsoASiblings_EscLeavesIt()
+        public void RenamingStoresTheTitleAlsoASiblings_EscOrASourceLeavesIt()
         {
             string db = Helpers.FreshHome();
             Helpers.Source(db, "Home", "Work").Disconnect();
@@ -61,6 +61,11 @@ namespace Roman_Rhapsody.Tests
                 Helpers.Call(Helpers.Explorer(form), "dataTree_AfterLabelEdit", tree, new NodeLabelEditEventArgs(home, "Work"));
                 Helpers.Call(Helpers.Explorer(form), "dataTree_AfterLabelEdit", tree, new NodeLabelEditEventArgs(home, null));
                 Assert.Equal("Work", home.Text);
+                tree.SelectedNode = home.Parent;
+                home.Parent.BeginEdit();
+                NodeLabelEditEventArgs sourceEdit = new NodeLabelEditEventArgs(home.Parent, "Renamed");
+                Helpers.Call(Helpers.Explorer(form), "dataTree_AfterLabelEdit", tree, sourceEdit);
+                Assert.True(sourceEdit.CancelEdit);
             }
             Assert.Equal(new[] { "Work", "Work" }, Helpers.Source(db).Lists.Select(list => list.Title));
         }

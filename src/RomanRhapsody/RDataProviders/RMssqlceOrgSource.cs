@@ -99,7 +99,7 @@ namespace RomanRhapsody.RDataProviders
         {
             if (title != null) task.Title = title;
             if (tags != null) task.Tags = tags;
-            if (rank != 100) task.Rank = rank;
+            if (rank != 100 || (title == null && tags == null)) task.Rank = rank;
             Execute("UPDATE Tasks SET Title = @p1, Tags = @p2, Rank = @p3 WHERE Id = @p0",
                 (long)task.Id, task.Title, task.Tags, (int)task.Rank);
         }

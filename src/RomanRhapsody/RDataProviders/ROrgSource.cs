@@ -40,8 +40,9 @@ namespace RomanRhapsody.RDataProviders
         public abstract void RemoveList(RTaskList list);
 
         /// <summary>
-        /// A null title or tags and a rank of 100 leave that field as it is. Notes and the parent
-        /// task (-1 for none) are not kept, since nothing reads them.
+        /// A null title or tags leaves that field as it is, and so does a rank of 100 given with a
+        /// title or tags. Notes and the parent task (-1 for none) are not kept, since nothing reads
+        /// them.
         /// </summary>
         public abstract void ModifyTask(RTask task, string notes, string title, string tags, ushort rank, int parentTaskId);
     }

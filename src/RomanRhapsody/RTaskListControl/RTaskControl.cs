@@ -23,6 +23,10 @@ namespace RomanRhapsody.RTaskListControl
             {
                 components.Dispose();
             }
+            if (disposing && (buffer != null))
+            {
+                buffer.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -104,7 +108,7 @@ namespace RomanRhapsody.RTaskListControl
                     xshift = ((!value) ? (0) : (0));
                     titleLabel.Location = new System.Drawing.Point(xshift + 3, 4);
                     tagsLabel.Location = new System.Drawing.Point(xshift + 3,
-                      tagsLabel.Location.Y + 1);
+                      tagsLabel.Location.Y);
                     subTask = value;
                     Invalidate();
                 }
@@ -259,6 +263,7 @@ namespace RomanRhapsody.RTaskListControl
             Graphics graphics = Graphics.FromImage(buffer);
             PaintEventArgs pea = new PaintEventArgs(graphics, e.ClipRectangle);
             base.OnPaintBackground(pea);
+            graphics.Dispose();
         }
 
         /// <summary>
@@ -272,15 +277,15 @@ namespace RomanRhapsody.RTaskListControl
             Pen p;
             if (!Selected)
             {
-                p = new Pen(SystemColors.InactiveBorder);
-                graphics.FillRectangle(new SolidBrush(Color.Transparent),
+                p = SystemPens.InactiveBorder;
+                graphics.FillRectangle(Brushes.Transparent,
                   xshift+1, 0, (this.ClientSize.Width-xshift), this.ClientSize.Height - 1);
             }
             else
             {
-                p = new Pen(SystemColors.ActiveBorder);
+                p = SystemPens.ActiveBorder;
                 graphics.FillRectangle(
-                    new SolidBrush(SystemColors.Highlight),
+                    SystemBrushes.Highlight,
                     xshift+1, 0, (this.ClientSize.Width - xshift), this.Height - 1);
             }
             graphics.DrawRectangle(p, xshift, 0, (this.ClientSize.Width - xshift), this.ClientSize.Height - 1);
@@ -288,7 +293,7 @@ namespace RomanRhapsody.RTaskListControl
             // just above.
             if (MouseOnControl)
             {
-                graphics.DrawRectangle(new Pen(SystemColors.ActiveBorder), xshift, 0,
+                graphics.DrawRectangle(SystemPens.ActiveBorder, xshift, 0,
                   (this.ClientSize.Width - xshift), this.ClientSize.Height - 1);
             }
             e.Graphics.DrawImage(buffer, 0, 0);
