@@ -51,7 +51,7 @@ namespace Roman_Rhapsody
             this.dataTree.Size = new System.Drawing.Size(333, 263);
             this.dataTree.TabIndex = 3;
             this.dataTree.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.dataTree_AfterLabelEdit);
-            this.dataTree.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeView1_NodeMouseDoubleClick);
+            this.dataTree.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.dataTree_NodeMouseDoubleClick);
             // 
             // NewTaskListButton
             // 
@@ -61,7 +61,7 @@ namespace Roman_Rhapsody
             this.NewTaskListButton.Name = "NewTaskListButton";
             this.NewTaskListButton.Size = new System.Drawing.Size(23, 22);
             this.NewTaskListButton.Text = "New task list";
-            this.NewTaskListButton.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.NewTaskListButton.Click += new System.EventHandler(this.NewTaskListButton_Click);
             // 
             // removeButton
             // 

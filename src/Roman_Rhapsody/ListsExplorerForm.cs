@@ -145,7 +145,7 @@ namespace Roman_Rhapsody
         /// Double-clicking a source or root node has no entry, so the indexer throws and the error
         /// is only written to the console.
         /// </summary>
-        private void treeView1_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
+        private void dataTree_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             try
             {
@@ -157,7 +157,7 @@ namespace Roman_Rhapsody
             }
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void NewTaskListButton_Click(object sender, EventArgs e)
         {
             try
             {

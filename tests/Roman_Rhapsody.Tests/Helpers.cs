@@ -85,7 +85,7 @@ namespace Roman_Rhapsody.Tests
         /// </summary>
         public static RMetaContainer DoubleClick(RRMainForm form, TreeNode node)
         {
-            Call(Explorer(form), "treeView1_NodeMouseDoubleClick", Tree(form),
+            Call(Explorer(form), "dataTree_NodeMouseDoubleClick", Tree(form),
                 new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 2, 0, 0));
             return Field<List<RMetaContainer>>(form, "openContainers").LastOrDefault();
         }
