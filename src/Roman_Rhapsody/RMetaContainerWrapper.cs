@@ -72,7 +72,7 @@ namespace Roman_Rhapsody
             RTaskList list = _source.TaskListById(_taskListId);
 
             this._metaContainer = new RMetaContainer(list);
-            _metaContainer.FormClosed += new FormClosedEventHandler(_mainForm.RMetaContainer_FormClosing);
+            _metaContainer.FormClosed += new FormClosedEventHandler(_mainForm.RMetaContainer_FormClosed);
             // Dock state is applied before OpenContent so the window opens in its saved position.
             _metaContainer.DockState = DockState;
             _metaContainer.OpenContent(_source, list);

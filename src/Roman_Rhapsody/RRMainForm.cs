@@ -77,12 +77,12 @@ namespace Roman_Rhapsody
         public void OpenDocument(ROrgSource source, RTaskList list)
         {
             RMetaContainer container = new RMetaContainer(list);
-            container.FormClosed += RMetaContainer_FormClosing;
+            container.FormClosed += RMetaContainer_FormClosed;
             container.OpenContent(source, list);
             openContainers.Add(container);
         }
 
-        public void RMetaContainer_FormClosing(object sender, FormClosedEventArgs e)
+        public void RMetaContainer_FormClosed(object sender, FormClosedEventArgs e)
         {
             openContainers.Remove((RMetaContainer)sender);
         }
