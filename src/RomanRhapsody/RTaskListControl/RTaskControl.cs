@@ -105,7 +105,7 @@ namespace RomanRhapsody.RTaskListControl
         public bool SubTask {
             set {
                 if (subTask != value) {
-                    xshift = ((!value) ? (0) : (0));
+                    xshift = 0;
                     titleLabel.Location = new System.Drawing.Point(xshift + 3, 4);
                     tagsLabel.Location = new System.Drawing.Point(xshift + 3,
                       tagsLabel.Location.Y);
