@@ -28,7 +28,7 @@ namespace OptionsLib
             get { return paler[Scheme]; }
         }
 
-        public static Color SelecteForeColor
+        public static Color SelectedForeColor
         {
             get { return selected[Scheme]; }
         }

@@ -32,8 +32,8 @@ namespace Roman_Rhapsody
             InitializeComponent();
 
             dataTree.BackColor = ColorsProperties.PalerForeColor;
-            dataTree.ForeColor = ColorsProperties.SelecteForeColor;
-            dataTree.LineColor = ColorsProperties.SelecteForeColor;
+            dataTree.ForeColor = ColorsProperties.SelectedForeColor;
+            dataTree.LineColor = ColorsProperties.SelectedForeColor;
 
             Name = "Lists";
             TabText = "Lists";
@@ -64,10 +64,10 @@ namespace Roman_Rhapsody
             // ClearAll.
             TreeNode rootNode = dataTree.Nodes[0];
             rootNode.ForeColor = ColorsProperties.PalerForeColor;
-            rootNode.BackColor = ColorsProperties.SelecteForeColor;
+            rootNode.BackColor = ColorsProperties.SelectedForeColor;
             TreeNode newDataSourceNode = new TreeNode(ds.Name);
             newDataSourceNode.ForeColor = ColorsProperties.PalerForeColor;
-            newDataSourceNode.BackColor = ColorsProperties.SelecteForeColor;
+            newDataSourceNode.BackColor = ColorsProperties.SelectedForeColor;
             rootNode.Nodes.Add(newDataSourceNode);
             index2source.Add(newDataSourceNode, ds);
             if (ds.Lists != null)
